@@ -1,0 +1,4 @@
+public class AdInitializer
+{
+	public static Brand ApplicationUploadBrand;
+}
