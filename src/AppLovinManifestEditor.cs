@@ -1,20 +1,53 @@
 using UnityEngine;
+using System.IO;
 using System.Xml;
 
 public class AppLovinManifestEditor
 {
 	private static string appLovinMetaTagName = "applovin.sdk.key";
+	private static string manifestPath = "Assets/Plugins/Android/AndroidManifest.xml";
     
 	public static void GenerateManifest()
 	{
+		if (!File.Exists(manifestPath))
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(manifestPath));
+			File.WriteAllText(manifestPath, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<manifest xmlns:android=\"http://schemas.android.com/apk/res/android\">\n\t<application />\n</manifest>\n");
+		}
+		CheckAndFixManifest();
 	}
 	
 	/// <summary>
-	/// Always reports success, since nothing is checked yet.
+	/// Sets the selected brand's key as the applovin.sdk.key meta-data of the manifest's application,
+	/// adding the tag when there is none; false when the manifest or its application is missing.
 	/// </summary>
 	public static bool CheckAndFixManifest()
 	{
         bool successful = true;
+		if (!File.Exists(manifestPath))
+		{
+			Debug.Log("Missing " + manifestPath);
+			return false;
+		}
+		XmlDocument doc = new XmlDocument();
+		doc.Load(manifestPath);
+		XmlNode manifest = FindChildNode(doc, "manifest");
+		XmlNode application = manifest == null ? null : FindChildNode(manifest, "application");
+		if (application == null)
+		{
+			Debug.Log("No manifest or application element in " + manifestPath);
+			return false;
+		}
+		string ns = manifest.GetNamespaceOfPrefix("android");
+		XmlElement element = FindElementWithAndroidName("meta-data", "name", ns, appLovinMetaTagName, application);
+		if (element == null)
+		{
+			element = doc.CreateElement("meta-data");
+			element.SetAttribute("name", ns, appLovinMetaTagName);
+			application.AppendChild(element);
+		}
+		element.SetAttribute("value", ns, GetSelectedBrandAppLovinID());
+		doc.Save(manifestPath);
 
 		return successful;
 	}
