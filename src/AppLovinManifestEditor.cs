@@ -23,7 +23,6 @@ public class AppLovinManifestEditor
 	/// </summary>
 	public static bool CheckAndFixManifest()
 	{
-        bool successful = true;
 		if (!File.Exists(manifestPath))
 		{
 			Debug.Log("Missing " + manifestPath);
@@ -49,7 +48,7 @@ public class AppLovinManifestEditor
 		element.SetAttribute("value", ns, GetSelectedBrandAppLovinID());
 		doc.Save(manifestPath);
 
-		return successful;
+		return true;
 	}
 
 	public static string GetSelectedBrandAppLovinID()
