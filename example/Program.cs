@@ -3,4 +3,3 @@ using System;
 
 AdInitializer.ApplicationUploadBrand = Enum.Parse<Brand>(args[0]);
 AppLovinManifestEditor.GenerateManifest();
-Console.WriteLine(AppLovinManifestEditor.CheckAndFixManifest());
